@@ -59,7 +59,7 @@ public class ShopButton : MonoBehaviour
         itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
         lavelTxt.text = conta.ToString() + " lvl";
         // A locked row shows the level requirement in place of the price.
-        if(myEnemy.GetBossConta() < lvlRecuerd)
+        if(myEnemy.GetBossConta() + 1 < lvlRecuerd)
         {
             itemPrice.text = lvlRecuerd.ToString() + "Lvl";
             priceButtonImage.color = new Color32(150, 150, 150, 255);
@@ -97,6 +97,7 @@ public class ShopButton : MonoBehaviour
                 {
                     myObject.SetActive(true);
                     myObject.GetComponent<ObjectRevenue>().enableObject = true;
+                    myObject.GetComponent<ObjectRevenue>().value = value;
                 }
                 break;
             case "o1":
@@ -106,6 +107,7 @@ public class ShopButton : MonoBehaviour
                 {
                     myObject.SetActive(true);
                     myObject.GetComponent<ObjectRevenue>().enableObject = true;
+                    myObject.GetComponent<ObjectRevenue>().value = value;
                 }
                 break;
             case "o2":
@@ -115,6 +117,7 @@ public class ShopButton : MonoBehaviour
                 {
                     myObject.SetActive(true);
                     myObject.GetComponent<ObjectRevenue>().enableObject = true;
+                    myObject.GetComponent<ObjectRevenue>().value = value;
                 }
                 break;
             case "o3":
@@ -124,6 +127,7 @@ public class ShopButton : MonoBehaviour
                 {
                     myObject.SetActive(true);
                     myObject.GetComponent<ObjectRevenue>().enableObject = true;
+                    myObject.GetComponent<ObjectRevenue>().value = value;
                 }
                 break;
         }
@@ -147,6 +151,8 @@ public class ShopButton : MonoBehaviour
             PlayerPrefs.SetInt("shopconta" + id.ToString(), conta);
             lavelTxt.text = conta.ToString() + " lvl";
             myAudioManager.PlaySound("buy");
+            // The price paid is the one checked and shown, before it grows below.
+            myGameController.DiminuisciCoin(price);
             switch (id)
             {
                 case "1":
@@ -175,7 +181,6 @@ public class ShopButton : MonoBehaviour
                     // The price grows 10% per purchase, so 100 becomes 110, then 121.
                     price += price*0.1f;
                     myEnemy.MyEggPerHen(value);
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = AbbrevationUtility.AbbreviateNumber(value) + " egg per Hen";
                     break;
@@ -203,7 +208,6 @@ public class ShopButton : MonoBehaviour
                     
                     price += price*0.1f;
                     myEnemy.MyEggValue(value);
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = AbbrevationUtility.AbbreviateNumber(value) + "per Egg";
                     break;
@@ -233,7 +237,6 @@ public class ShopButton : MonoBehaviour
                     // Truncated to int as in Start, so several purchases may pass before the
                     // percent changes.
                     myGameController.MyGoldenPercent((int)value);
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text ="Have" + AbbrevationUtility.AbbreviateNumber(value) + "% chance to make x1.5-4.5 more money";
                     break;
@@ -250,7 +253,6 @@ public class ShopButton : MonoBehaviour
                     value += 0.5f;
                     price += price * 0.1f;
                     myObject.GetComponent<ObjectRevenue>().value = value;
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = "+" + AbbrevationUtility.AbbreviateNumber(value) + "Egg per two seconds from Object";
                     break;
@@ -263,7 +265,6 @@ public class ShopButton : MonoBehaviour
                     value += 0.5f;
                     price += price * 0.1f;
                     myObject.GetComponent<ObjectRevenue>().value = value;
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = "+" + AbbrevationUtility.AbbreviateNumber(value) + "Egg per two seconds from Object";
                     break;
@@ -276,7 +277,6 @@ public class ShopButton : MonoBehaviour
                     value += 0.5f;
                     price += price * 0.1f;
                     myObject.GetComponent<ObjectRevenue>().value = value;
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = "+" + AbbrevationUtility.AbbreviateNumber(value) + "Egg per two seconds from Object";
                     break;
@@ -289,7 +289,6 @@ public class ShopButton : MonoBehaviour
                     value += 0.5f;
                     price += price * 0.1f;
                     myObject.GetComponent<ObjectRevenue>().value = value;
-                    myGameController.DiminuisciCoin(price);
                     itemPrice.text = AbbrevationUtility.AbbreviateNumber(price);
                     description.text = "+" + AbbrevationUtility.AbbreviateNumber(value) + "Egg per two seconds from Object";
                     break;
