@@ -62,10 +62,10 @@ public static class Host
         panelButtons = Set(menu.AddComponent<PanelButtons>(), ("panelMain", menu), ("panel4", panel4), ("g", tabs));
 
         // id, starting price and value, level required: row 2 unlocks at exactly bosses beaten + 1,
-        // rows 3 and o2 are locked, and o1 and o3 cost more than the starting coins.
+        // o2 is locked, and o1 and o3 cost more than the starting coins.
         shopRows = new Dictionary<string, ShopButton>();
         foreach ((string id, float price, float value, int required) in new[] { ("1", 100f, 1f, 0), ("2", 50f, 1f, 3),
-            ("3", 20f, 0f, 5), ("o0", 10f, 0f, 0), ("o1", 1000f, 0f, 0), ("o2", 5000f, 0f, 4), ("o3", 20000f, 0f, 0) })
+            ("3", 20f, 0f, 0), ("o0", 10f, 0f, 0), ("o1", 1000f, 0f, 0), ("o2", 30f, 0f, 4), ("o3", 20000f, 0f, 0) })
         {
             GameObject production = null;
             if (id.StartsWith("o"))

@@ -105,9 +105,9 @@ public class Tests
     public void ClickRefusedForLevelOrCoinsChangesNothing()
     {
         string before = Host.Do("wait 0");
-        Assert.Contains("itemPrice=\"5Lvl\"", before);
+        Assert.Contains("itemPrice=\"4Lvl\"", before);
         Assert.Contains("blockLvl=\"5 Lvl Required\"", before);
-        Assert.Equal(before, Host.Do("buy 3"));
+        Assert.Equal(before, Host.Do("buy o2"));
         Assert.Equal(before, Host.Do("coins 2"));
         Assert.Equal(before, Host.Do("gems 2"));
     }
