@@ -45,8 +45,9 @@ public static class Host
         Time.deltaTime = 0.25f;
 
         levels = new[] { new GameObject("Farm"), new GameObject("Desert"), new GameObject("Moon") };
-        Set(Tagged("GameController").AddComponent<GameController>(), ("lavelObjects", levels), ("coins", 100f), ("gems", 30f));
-        GameObject.FindGameObjectWithTag("GameController").AddComponent<Purchaser>();
+        GameObject controller = Tagged("GameController");
+        Set(controller.AddComponent<GameController>(), ("lavelObjects", levels), ("coins", 100f), ("gems", 30f));
+        controller.AddComponent<Purchaser>();
         Set(Tagged("Enemy").AddComponent<Enemy>(), ("bossConta", 2));
         GameObject audio = Tagged("AudioManager");
         audio.AddComponent<AudioSource>();
