@@ -102,11 +102,12 @@ public class LavelButton : MonoBehaviour
     }
     /// <summary>
     /// Pays in coins, stores id as the current level under "ControllerLavelObjects", then reloads
-    /// scene 0 so the chosen level is used. With too few coins nothing happens.
+    /// scene 0 so the chosen level is used. With the level requirement unmet or too few coins nothing
+    /// happens.
     /// </summary>
     public void ButLavelCoin()
     {
-        if(myGameController.coins >= priceCoin)
+        if(myEnemy.GetBossConta() + 1 >= lavelRequared && myGameController.coins >= priceCoin)
         {
             myGameController.DiminuisciCoin(priceCoin);
             myGameController.lavel = id;
@@ -121,7 +122,7 @@ public class LavelButton : MonoBehaviour
     /// </summary>
     public void BuyLavelGem()
     {
-        if(myGameController.gems >= priceGem)
+        if(myEnemy.GetBossConta() + 1 >= lavelRequared && myGameController.gems >= priceGem)
         {
             myGameController.DiminuisciGems(priceGem);
             myGameController.lavel = id;

@@ -108,6 +108,11 @@ public class Tests
         Assert.Contains("itemPrice=\"4Lvl\"", before);
         Assert.Contains("blockLvl=\"5 Lvl Required\"", before);
         Assert.Equal(before, Host.Do("buy o2"));
+        // Enough coins and gems do not pass the level requirement.
+        GameController controller = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
+        controller.coins = 5000;
+        controller.gems = 500;
+        before = Host.Do("wait 0");
         Assert.Equal(before, Host.Do("coins 2"));
         Assert.Equal(before, Host.Do("gems 2"));
     }
