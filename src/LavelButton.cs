@@ -44,8 +44,8 @@ public class LavelButton : MonoBehaviour
     {
         myGameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
         myEnemy = GameObject.FindGameObjectWithTag("Enemy").GetComponent<Enemy>();
-        nametxt.text = name.ToString();
-        descriptiontxt.text = description.ToString();
+        nametxt.text = name;
+        descriptiontxt.text = description;
         UpdateBUtton();
         // A saved flag of 1 means this level was already bought, so both price buttons are hidden.
         if (PlayerPrefs.GetInt("LavelButton" + id.ToString(), 0) == 1)

@@ -50,9 +50,9 @@ public class ShopButton : MonoBehaviour
         backupColor = priceButtonImage.color;
         // The current field is passed as the default, so with nothing saved the inspector value is
         // kept.
-        conta = PlayerPrefs.GetInt("shopconta" + id.ToString(), conta);
-        price = PlayerPrefs.GetFloat("shopprice" + id.ToString(), price);
-        value = PlayerPrefs.GetFloat("shopvalue" + id.ToString(), value);
+        conta = PlayerPrefs.GetInt("shopconta" + id, conta);
+        price = PlayerPrefs.GetFloat("shopprice" + id, price);
+        value = PlayerPrefs.GetFloat("shopvalue" + id, value);
         myGameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
         myEnemy = GameObject.FindGameObjectWithTag("Enemy").GetComponent<Enemy>();
         myAudioManager = GameObject.FindGameObjectWithTag("AudioManager").GetComponent<AudioManager>();
@@ -148,7 +148,7 @@ public class ShopButton : MonoBehaviour
             // The count rises before the switch, so tiers follow the count after this purchase.
             // Purchases 1 to 25 fall in the first tier.
             conta++;
-            PlayerPrefs.SetInt("shopconta" + id.ToString(), conta);
+            PlayerPrefs.SetInt("shopconta" + id, conta);
             lavelTxt.text = conta.ToString() + " lvl";
             myAudioManager.PlaySound("buy");
             // The price paid is the one checked and shown, before it grows below.
@@ -295,8 +295,8 @@ public class ShopButton : MonoBehaviour
             }
             // Price and value are saved only after a successful purchase. The count was already
             // saved above.
-            PlayerPrefs.SetFloat("shopprice" + id.ToString(), price);
-            PlayerPrefs.SetFloat("shopvalue" + id.ToString(), value);
+            PlayerPrefs.SetFloat("shopprice" + id, price);
+            PlayerPrefs.SetFloat("shopvalue" + id, value);
         }
         
     }
