@@ -16,18 +16,18 @@ public class PanelButtons : MonoBehaviour
 
     private GameController myGameController;
     private AudioManager myAudioManager;
-    private GameObject[] myIapShopButton;
+    private GameObject[] myIapButtonObjects;
     private IapShopButton[] myIapShopButtons;
     // Start is called before the first frame update
     void Start()
     {
         // Collected once at Start. FindGameObjectsWithTag skips inactive objects, so an IAP button
         // that is inactive at this point never gets its price refreshed.
-        myIapShopButton = GameObject.FindGameObjectsWithTag("IapButton");
-        myIapShopButtons = new IapShopButton[myIapShopButton.Length];
-        for (int i = 0; i < myIapShopButton.Length; i++)
+        myIapButtonObjects = GameObject.FindGameObjectsWithTag("IapButton");
+        myIapShopButtons = new IapShopButton[myIapButtonObjects.Length];
+        for (int i = 0; i < myIapButtonObjects.Length; i++)
         {
-            myIapShopButtons[i] = myIapShopButton[i].GetComponent<IapShopButton>();
+            myIapShopButtons[i] = myIapButtonObjects[i].GetComponent<IapShopButton>();
         }
         myGameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
         myAudioManager = GameObject.FindGameObjectWithTag("AudioManager").GetComponent<AudioManager>();
@@ -57,7 +57,7 @@ public class PanelButtons : MonoBehaviour
         img.color = new Color32(255, 255, 255, 255);
         myAudioManager.PlaySound("button");
         // Store prices are refreshed on every visit to the shop tab.
-        for(int i = 0; i<myIapShopButton.Length; i++)
+        for(int i = 0; i<myIapButtonObjects.Length; i++)
         {
             myIapShopButtons[i].IapShopButtonUpdate();
         }
